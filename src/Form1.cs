@@ -111,6 +111,10 @@ namespace KeyLoader
                         MessageBox.Show("Не удалось сохранить данные", "Ошибка", MessageBoxButtons.OK);
                         return;
                     }
+                    if (ListOfKeys.isDataChanged)
+                    {
+                        return;
+                    }
                 }
             }
              
@@ -139,6 +143,7 @@ namespace KeyLoader
                 catch
                 {
                     Cursor.Current = Cursors.Default;
+                    xmlFileName = "";
                     MessageBox.Show("Не удалось открыть файл", "Ошибка", MessageBoxButtons.OK);
                 }
                 try
@@ -307,6 +312,7 @@ namespace KeyLoader
                 }
 
                 KeysList.XmlSerialize(ListOfKeys, xmlFileName);
+                ListOfKeys.isDataChanged = false;
                 maskedTextBoxDokNumber.Refresh();
                 textBoxFileName.Text = "Имя текущего файла ДОК: " + Path.GetFileName(xmlFileName);
                 textBoxFileName.Refresh();
@@ -325,31 +331,28 @@ namespace KeyLoader
                 {
                     s = "";
                 }
+                SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+                saveFileDialog1.InitialDirectory = "c:\\";
+                saveFileDialog1.Filter = "XML files (*.xml)|*.xml";
+                saveFileDialog1.FilterIndex = 1;
+                saveFileDialog1.RestoreDirectory = true;
                 if (!string.IsNullOrEmpty(s))
                 {
-                    xmlFileName = s;
+                    saveFileDialog1.InitialDirectory = Path.GetDirectoryName(s);
                 }
-                else
+
+                if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-                    saveFileDialog1.InitialDirectory = "c:\\";
-                    saveFileDialog1.Filter = "XML files (*.xml)|*.xml";
-                    saveFileDialog1.FilterIndex = 1;
-                    saveFileDialog1.RestoreDirectory = true;
+                    xmlFileName = saveFileDialog1.FileName;
 
-                    if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                    try
                     {
-                        xmlFileName = saveFileDialog1.FileName;
-
-                        try
-                        {
-                            IniFile.SetString("Cache", "KeysListFileName", xmlFileName, "config.ini");
-                        }
-                        catch
-                        {
-                        }
-                    }   
-                }
+                        IniFile.SetString("Cache", "KeysListFileName", xmlFileName, "config.ini");
+                    }
+                    catch
+                    {
+                    }
+                }   
 
             }
             if (!string.IsNullOrEmpty(xmlFileName))
@@ -372,7 +375,6 @@ namespace KeyLoader
             try
             {
                 SaveData();
-                ListOfKeys.isDataChanged = false;
             }
             catch
             {
@@ -401,6 +403,10 @@ namespace KeyLoader
                     catch
                     {
                         MessageBox.Show("Не удалось сохранить данные", "Ошибка", MessageBoxButtons.OK);
+                        return;
+                    }
+                    if (ListOfKeys.isDataChanged)
+                    {
                         return;
                     }
                 }
@@ -668,11 +674,14 @@ namespace KeyLoader
                         try
                         {
                             SaveData();
-                            ListOfKeys.isDataChanged = false;
                         }
                         catch
                         {
                             MessageBox.Show("Не удалось сохранить данные", "Ошибка", MessageBoxButtons.OK);
+                            throw new System.ApplicationException();
+                        }
+                        if (ListOfKeys.isDataChanged)
+                        {
                             throw new System.ApplicationException();
                         }
                     }

@@ -299,6 +299,7 @@ namespace KeyLoader
                 newKeyIndex = RefreshKeys();
                 if (newKeyIndex > 0)
                 {
+                    previousSelectedKeyIndex = -1;
                     listBoxKeys.SelectedIndex = 0;
                     previousSelectedKeyIndex = 0;
                 }
@@ -512,7 +513,7 @@ namespace KeyLoader
 
             if (maskedTextBoxSamPin.Text.Length < 4 || maskedTextBoxSamPin.Text.Length > 8)
             {
-                if (Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 1)
+                if (Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 1 || Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 2)
                 {
                     analyzeError = analyzeError + "\nПИН SAM модуля";
                     isAnalyzeNoError = false;
@@ -520,7 +521,7 @@ namespace KeyLoader
             }
             else
             {
-                if (Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 1)
+                if (Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 1 || Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 2)
                 {
                     keyP = maskedTextBoxSamPin.Text;
                 }

@@ -113,6 +113,9 @@ namespace KeyLoader
 
                 errCount++;
             }
+
+            if (errCount == 3)
+                throw new TimeoutException("NACK while sending packet");
         }
 
         public int WaitAndReceiveResponse()

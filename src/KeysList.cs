@@ -112,7 +112,7 @@ namespace KeyLoader
         public WorkKey workKey;            //      Может быть только один элемент workKey, поэтому не сделан массив
         [XmlArray("Keys"), XmlArrayItem("KeyInfo")]
         public List<KeyInfo> keys;         //      Может быть несколько, поэтому сделан массив
-        [NonSerialized]
+        [XmlIgnore]
         public Boolean isDataChanged;
 
 

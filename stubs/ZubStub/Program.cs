@@ -2,11 +2,12 @@
  * Stand-in for the key loading device (ZUB), not the device: a console program that answers
  * KeyLoader's packets on its standard input and output, which socat joins to a pseudo-terminal.
  * A packet runs from STX to ETX and is followed by the XOR of its bytes: a wrong XOR gets NAK, a right
- * one ACK. Where the parts named in the header do not add up to the packet's length the answer is
- * status 01, else the status given as the first argument (00 by default). Status 00 to a PIN pad
- * profile (profile data byte 9 is FF) gets the long answer with the unit number given as the second
- * argument. After each answer the program's ACK is read.
- *     mono ZubStub.exe [status] [unitNumber]
+ * one ACK; with NAK as the first argument every packet gets NAK, as on a line that garbles each one.
+ * Where the parts named in the header do not add up to the packet's length the answer is status 01,
+ * else the status given as the first argument (00 by default). Status 00 to a PIN pad profile (profile
+ * data byte 9 is FF) gets the long answer with the unit number given as the second argument.
+ * After each answer the program's ACK is read.
+ *     mono ZubStub.exe [status|NAK] [unitNumber]
  */
 using System;
 using System.Collections.Generic;
@@ -44,7 +45,7 @@ namespace ZubStub
                 }
 
                 b = input.ReadByte();
-                if (b < 0 || b != Xor(packet))
+                if (b < 0 || b != Xor(packet) || status == "NAK")
                 {
                     packet.Clear();
                     output.WriteByte(Nak);

@@ -13,6 +13,12 @@ namespace KeyLoader.Tests
             Ui.Call(form, item + "ToolStripMenuItem_Click", null, EventArgs.Empty);
         }
 
+        static void FillFields(Form1 form)
+        {
+            Ui.Get<MaskedTextBox>(form, "maskedTextBoxDokNumber").Text = "77";
+            Ui.Get<TextBox>(form, "textBoxWorkKey").Text = new string('A', 32);
+        }
+
         [Fact]
         public void StartLoadsProfilesFromTheWorkingFolder()
         {
@@ -51,10 +57,15 @@ namespace KeyLoader.Tests
             Form1 form = new Form1();
             Form1.ListOfKeys.CreateData();
             Form1.ListOfKeys.isDataChanged = true;
+            FillFields(form);
+
+            Ui.Run(() => Menu(form, "create"), Ui.Answer(DialogResult.Yes, messages), Ui.Answer(DialogResult.Cancel));
+            Assert.Equal(2, Form1.ListOfKeys.keys.Count);
+            Assert.True(Form1.ListOfKeys.isDataChanged);
 
             Ui.Run(() => Menu(form, "create"), Ui.Answer(DialogResult.No, messages));
 
-            Assert.Equal(new[] { "|Сохранить изменения?" }, messages);
+            Assert.Equal(new[] { "|Сохранить изменения?", "|Сохранить изменения?" }, messages);
             Assert.Empty(Form1.ListOfKeys.keys);
             Assert.Equal("", Form1.ListOfKeys.id);
             Assert.Equal(DateTime.Today, KeysList.ConvertStringDateToDateTime(Form1.ListOfKeys.startDate));
@@ -75,6 +86,9 @@ namespace KeyLoader.Tests
             Ui.Run(() => Menu(form, "save"), Ui.Answer(DialogResult.OK, messages));
             Ui.Get<TextBox>(form, "textBoxWorkKey").Text = new string('A', 48);
             Ui.Get<TextBox>(form, "textBoxComment").Text = "Комментарий";
+            Form1.ListOfKeys.isDataChanged = true;
+            Ui.Run(() => Menu(form, "save"), Ui.Answer(DialogResult.Cancel));
+            Assert.True(Form1.ListOfKeys.isDataChanged);
 
             Ui.Run(() => Menu(form, "save"), Ui.ChooseFile(fileName));
 
@@ -107,9 +121,13 @@ namespace KeyLoader.Tests
             Assert.Equal("11111111111111112222222222222222", Ui.Get<TextBox>(form, "textBoxWorkKey").Text);
             Assert.Equal(good, IniFile.GetString("Cache", "KeysListFileName", "", "config.ini"));
 
-            Ui.Run(() => Menu(form, "open"), Ui.ChooseFile(bad), Ui.Answer(DialogResult.OK, messages));
+            Form1.ListOfKeys.isDataChanged = true;
+            Ui.Run(() => Menu(form, "open"), Ui.Answer(DialogResult.Yes, messages), Ui.Answer(DialogResult.Cancel));
+            Assert.True(Form1.ListOfKeys.isDataChanged);
 
-            Assert.Equal(new[] { "Ошибка|Некорректные данные в ДОК файле" }, messages);
+            Ui.Run(() => Menu(form, "open"), Ui.Answer(DialogResult.No, messages), Ui.ChooseFile(bad), Ui.Answer(DialogResult.OK, messages));
+
+            Assert.Equal(new[] { "|Сохранить изменения?", "|Сохранить изменения?", "Ошибка|Некорректные данные в ДОК файле" }, messages);
             Assert.Empty(Form1.ListOfKeys.keys);
             Assert.Equal("", Form1.ListOfKeys.workKey.keyInfo.keyValue.value);
         }
@@ -159,11 +177,16 @@ namespace KeyLoader.Tests
 
             Ui.Run(() => Menu(form, "exit"), Ui.Answer(DialogResult.No, messages));
             Assert.False(form.IsDisposed);
+            FillFields(form);
+            Ui.Run(() => Menu(form, "exit"), Ui.Answer(DialogResult.Yes, messages), Ui.Answer(DialogResult.Yes, messages), Ui.Answer(DialogResult.Cancel));
+            Assert.False(form.IsDisposed);
+            Assert.True(Form1.ListOfKeys.isDataChanged);
 
             Ui.Run(() => Menu(form, "exit"), Ui.Answer(DialogResult.Yes, messages), Ui.Answer(DialogResult.No, messages));
 
             Assert.True(form.IsDisposed);
-            Assert.Equal(new[] { "|Выйти из программы?", "|Выйти из программы?", "|Сохранить изменения?" }, messages);
+            Assert.Equal(new[] { "|Выйти из программы?", "|Выйти из программы?", "|Сохранить изменения?",
+                "|Выйти из программы?", "|Сохранить изменения?" }, messages);
         }
 
         [Fact]

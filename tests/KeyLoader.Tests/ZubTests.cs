@@ -42,7 +42,6 @@ namespace KeyLoader.Tests
             new Form1();
             Form1.ListOfKeys.CreateData();
             Form1.ListOfProfiles.Profiles.Add(profile);
-            IniFile.SetString("Cache", "KeysListFileName", Path.Combine(folder, "dok.xml"), "config.ini");
             KeyManagementForm form = OpenKeyManagement();
             ComboBox ports = Ui.Get<ComboBox>(form, "comboBoxPortNumber");
             ports.SelectedIndex = ports.Items.Add(port);
@@ -61,11 +60,15 @@ namespace KeyLoader.Tests
         public void KeyLoadedIntoAPinPadUpdatesTheKeyAndSavesTheFile()
         {
             List<string> messages = new List<string>();
+            string earlier = Path.Combine(folder, "earlier.xml");
+            File.WriteAllText(earlier, "earlier DOK");
+            IniFile.SetString("Cache", "KeysListFileName", earlier, "config.ini");
             KeyManagementForm form = PrepareKeyLoad(StartZub("00 09999991222"), PinPad());
 
-            Ui.Run(() => Ui.Click(form, "buttonKeyLoad"), Ui.Answer(DialogResult.OK, messages));
+            Ui.Run(() => Ui.Click(form, "buttonKeyLoad"), Ui.Answer(DialogResult.OK, messages), Ui.ChooseFile(Path.Combine(folder, "dok.xml")));
 
             Assert.Equal(new[] { "|Загрузка завершена успешно" }, messages);
+            Assert.Equal("earlier DOK", File.ReadAllText(earlier));
             KeysList saved = KeysList.XmlDeserialize<KeysList>(Path.Combine(folder, "dok.xml"));
             Assert.Equal("12345678901", saved.keys[0].posInfo.registeredNumber);
             string[] description = saved.keys[0].posInfo.posDescription.Split('\n');
@@ -86,6 +89,30 @@ namespace KeyLoader.Tests
             Assert.Equal(new[] { "Ошибка|Контрольное значение загружаемого ключа\nне совпадает с заданным" }, messages);
             Assert.Equal("09999991222", Form1.ListOfKeys.keys[0].posInfo.registeredNumber);
             Assert.False(File.Exists(Path.Combine(folder, "dok.xml")));
+        }
+
+        [Fact]
+        public void ZubRefusingThePacketThreeTimesIsALinkError()
+        {
+            List<string> messages = new List<string>();
+            KeyManagementForm form = PrepareKeyLoad(StartZub("NAK"), PinPad());
+
+            Ui.Run(() => Ui.Click(form, "buttonKeyLoad"), Ui.Answer(DialogResult.OK, messages));
+
+            Assert.Equal(new[] { "Ошибка|Ошибка связи с ЗУБ" }, messages);
+            Assert.Equal("09999991222", Form1.ListOfKeys.keys[0].posInfo.registeredNumber);
+        }
+
+        [Fact]
+        public void SamPinIsCheckedForEveryDeviceTypeThatTakesIt()
+        {
+            List<string> messages = new List<string>();
+            KeyManagementForm form = PrepareKeyLoad("none", new ProfilesList.ProfileInfo { Name = "SAM+PINPAD", DeviceType = 2, Version = "01", ExpiryDate = "2512" });
+            Ui.Get<MaskedTextBox>(form, "maskedTextBoxSamPin").Text = "12";
+
+            Ui.Run(() => Ui.Click(form, "buttonKeyLoad"), Ui.Answer(DialogResult.OK, messages));
+
+            Assert.Equal(new[] { "Ошибка|Некорректные данные:\nПИН SAM модуля" }, messages);
         }
 
         [Fact]
