@@ -96,7 +96,6 @@ namespace Lanlara.SmartCard
             string str;
             byte[] strUtf8;
             byte[] strCp1251;
-            int charsNo;
             char[] chars;
             Encoding sourceEnc = Encoding.GetEncoding(1251); // codepage 1251 - ANSI Cyrillic
             Encoding targetEnc = Encoding.UTF8;
@@ -107,11 +106,11 @@ namespace Lanlara.SmartCard
                 {
                     if(i == strStartPos) //no valid data in input array - strings of MULT_STRING begins from 1st byte of array, not from 0th
                         break;
-                    strUtf8 = new byte[i - strStartPos];
-                    Util.memcpy(strUtf8, 0, arr, strStartPos, i - strStartPos);
-                    strCp1251 = Encoding.Convert(sourceEnc, targetEnc, strUtf8);
-                    chars = new char[targetEnc.GetCharCount(strCp1251, 0, strCp1251.Length)];
-                    targetEnc.GetChars(strCp1251, 0, strCp1251.Length, chars, 0);
+                    strCp1251 = new byte[i - strStartPos];
+                    Util.memcpy(strCp1251, 0, arr, strStartPos, i - strStartPos);
+                    strUtf8 = Encoding.Convert(sourceEnc, targetEnc, strCp1251);
+                    chars = new char[targetEnc.GetCharCount(strUtf8, 0, strUtf8.Length)];
+                    targetEnc.GetChars(strUtf8, 0, strUtf8.Length, chars, 0);
                     str = new String(chars);
                     if(str == "") //end of MULT_STRING array
                         break;
@@ -138,7 +137,7 @@ namespace Lanlara.SmartCard
             // becomes two uppercase digits, so {0x0A, 0xFF} gives "0AFF".
             if (hex == null)
             {
-                return hex_stream.ToString(); ;
+                return hex_stream.ToString();
             }
 
             if ((offset < 0) || (len < 0) || (offset + len > hex.Length))
