@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using Lanlara.SmartCard;
 using System.Diagnostics;
-using KeyLoader;
 
 namespace KeyLoader
 {
@@ -48,18 +47,14 @@ namespace KeyLoader
         //получить серийный номер ПИН-пада
         public string GetUnitNumber()
         {
-            return pinpadUnitNumber.ToString();
+            return pinpadUnitNumber;
         }
 
 
     //________________________________________RS232_ABSTRACT_CONTROL_METHODS___________________________________________
         private bool WaitingForNBytes(int bytesNum)
         {
-            bool res = false;
-
-            res = WaitingForNBytes(bytesNum, timeoutForReading);
-
-            return res;
+            return WaitingForNBytes(bytesNum, timeoutForReading);
         }
 
         private bool WaitingForNBytes(int bytesNum, int timeout)
@@ -106,7 +101,7 @@ namespace KeyLoader
                 }
 
                 //если пришел NACK, то идем еще на круг по циклу
-                if (ack[0] == (byte)0x06)
+                if (ack[0] == 0x06)
                 {
                     break;//в случае успешной передачи пакета выходим из цикла
                 }
