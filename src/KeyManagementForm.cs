@@ -29,7 +29,7 @@ namespace KeyLoader
 
         private void KeyManagementForm_Shown(object sender, EventArgs e)
         {
-            string[] wkNamePort;
+            string[] portNames;
             string nameOfPort;
             int i = 0;
 
@@ -55,14 +55,14 @@ namespace KeyLoader
             buttonKeyLoad.Enabled = false;
             maskedTextBoxRegisteredPosNo.Text = "";
 
-            wkNamePort = System.IO.Ports.SerialPort.GetPortNames();
+            portNames = System.IO.Ports.SerialPort.GetPortNames();
             comboBoxPortNumber.Items.Clear();
-            if (wkNamePort.Length > 0)
+            if (portNames.Length > 0)
             {
-                for (i = 0; i < wkNamePort.Length; i++)
+                for (i = 0; i < portNames.Length; i++)
                 {
-                    comboBoxPortNumber.Items.Add(wkNamePort[i]);
-                    if (nameOfPort == wkNamePort[i])
+                    comboBoxPortNumber.Items.Add(portNames[i]);
+                    if (nameOfPort == portNames[i])
                     {
                         comboBoxPortNumber.SelectedIndex = i;
                     }
@@ -243,10 +243,10 @@ namespace KeyLoader
                 treeViewKeyInfo.Nodes.Add("Description", "Комментарии:");
                 if (Form1.ListOfKeys.keys[keyIndex].posInfo.posDescription != null && Form1.ListOfKeys.keys[keyIndex].posInfo.posDescription != "")
                 {
-                    string[] wk = Form1.ListOfKeys.keys[keyIndex].posInfo.posDescription.Split('\n');
-                    foreach (string pos in wk)
+                    string[] descriptionLines = Form1.ListOfKeys.keys[keyIndex].posInfo.posDescription.Split('\n');
+                    foreach (string line in descriptionLines)
                     {
-                        treeViewKeyInfo.Nodes["Description"].Nodes.Add(pos);
+                        treeViewKeyInfo.Nodes["Description"].Nodes.Add(line);
                     }
                 }
 
@@ -463,7 +463,7 @@ namespace KeyLoader
             KeysExportKL exportDevice = null;
             string analyzeError = "Некорректные данные:";
             bool isAnalyzeNoError = true;
-            string keyP = "00000000";
+            string samPin = "00000000";
             KeysList.KeyInfo key;
             DateTime currentDateTime = DateTime.Now;
             string descriptionInfo;
@@ -473,7 +473,7 @@ namespace KeyLoader
             string hour;
             string minute;
             string second;
-            string wkConnectInfo;
+            string connectInfo;
             bool isLogicPosesExpand = false;
             bool isDescriptionExpand = false;
 
@@ -523,7 +523,7 @@ namespace KeyLoader
             {
                 if (Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 1 || Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 2)
                 {
-                    keyP = maskedTextBoxSamPin.Text;
+                    samPin = maskedTextBoxSamPin.Text;
                 }
             }
 
@@ -547,15 +547,15 @@ namespace KeyLoader
                 return;
             }
 
-            wkConnectInfo = "RegisteredNo: " + maskedTextBoxRegisteredPosNo.Text + " in ";
+            connectInfo = "RegisteredNo: " + maskedTextBoxRegisteredPosNo.Text + " in ";
 
             if (Form1.ListOfProfiles.Profiles[comboBoxProfiles.SelectedIndex].DeviceType == 1)
             {
-                wkConnectInfo = wkConnectInfo + "SAM ";
+                connectInfo = connectInfo + "SAM ";
             }
             else
             {
-                wkConnectInfo = wkConnectInfo + "PINPAD ";
+                connectInfo = connectInfo + "PINPAD ";
             }
 
             Cursor.Current = Cursors.WaitCursor;
@@ -572,7 +572,7 @@ namespace KeyLoader
             }
             try
             {
-                exportDevice.CreatePacket(keyP, comboBoxProfiles.SelectedIndex, listBoxKeys.SelectedIndex, comboBoxSlots.SelectedIndex);
+                exportDevice.CreatePacket(samPin, comboBoxProfiles.SelectedIndex, listBoxKeys.SelectedIndex, comboBoxSlots.SelectedIndex);
             }
             catch
             {
@@ -615,7 +615,7 @@ namespace KeyLoader
                 catch { }
                 return;
             }
-            if (responseServ == 0)
+            if (responseServ == (int)KeysExportKL.Results.Ok)
             {
                 MessageBox.Show("Загрузка завершена успешно", "", MessageBoxButtons.OK);
                 key = Form1.ListOfKeys.keys[listBoxKeys.SelectedIndex];
@@ -626,10 +626,10 @@ namespace KeyLoader
                     string unitNo = exportDevice.GetUnitNumber();
                     if (unitNo != "")
                     {
-                        wkConnectInfo = wkConnectInfo + "No." + unitNo + " ";
+                        connectInfo = connectInfo + "No." + unitNo + " ";
                     }
                 }
-                wkConnectInfo = wkConnectInfo + "Slot#" + comboBoxSlots.Text;
+                connectInfo = connectInfo + "Slot#" + comboBoxSlots.Text;
 
                 if (key.posInfo.posDescription == "")
                 {
@@ -639,7 +639,7 @@ namespace KeyLoader
                 {
                     key.posInfo.posDescription = key.posInfo.posDescription + "\n" + descriptionInfo;
                 }
-                key.posInfo.posDescription = key.posInfo.posDescription + "\n" + wkConnectInfo;
+                key.posInfo.posDescription = key.posInfo.posDescription + "\n" + connectInfo;
 
                 Form1.ListOfKeys.keys[listBoxKeys.SelectedIndex] = key;
                 Form1.ListOfKeys.isDataChanged = true;
@@ -662,31 +662,31 @@ namespace KeyLoader
             else
             {
                 Cursor.Current = Cursors.Default;
-                if (responseServ == 1)
+                if (responseServ == (int)KeysExportKL.Results.WrongPacket)
                 {
                     analyzeError = "Ошибка связи с ЗУБ(разбор пакета)";
                 }
-                else if (responseServ == 2)
+                else if (responseServ == (int)KeysExportKL.Results.CryptoError)
                 {
                     analyzeError = "Ошибка криптографии";
                 }
-                else if (responseServ == 3)
+                else if (responseServ == (int)KeysExportKL.Results.LoadError)
                 {
                     analyzeError = "Ошибка загрузки ключа";
                 }
-                else if (responseServ == 4)
+                else if (responseServ == (int)KeysExportKL.Results.NoAck)
                 {
                     analyzeError = "Связь с ЗУБ прервана";
                 }
-                else if (responseServ == 5)
+                else if (responseServ == (int)KeysExportKL.Results.WrongWk)
                 {
                     analyzeError = "Некорректное значение рабочего ключа";
                 }
-                else if (responseServ == 6)
+                else if (responseServ == (int)KeysExportKL.Results.WrongMk)
                 {
                     analyzeError = "Некорректное значение загружаемого ключа";
                 }
-                else if (responseServ == 7)
+                else if (responseServ == (int)KeysExportKL.Results.WrongCheckValue)
                 {
                     analyzeError = "Контрольное значение загружаемого ключа\nне совпадает с заданным";
                 }
