@@ -214,49 +214,47 @@ namespace KeyLoader
             }
             foreach (KeysList.KeyInfo key in ListOfKeys.keys)
             {
-                
-                var k = key;
-                if (k.id.Length == 0 || k.id.Length > 64)
+                if (key.id.Length == 0 || key.id.Length > 64)
                 {
                     throw new System.ApplicationException();
                 }
 
-                if (k.keyValue.value.Length != 32 && k.keyValue.value.Length != 120)
+                if (key.keyValue.value.Length != 32 && key.keyValue.value.Length != 120)
                 {
                     throw new System.ApplicationException();
                 }
-                if (!KeysList.isKey(k.keyValue.value))
+                if (!KeysList.isKey(key.keyValue.value))
                 {
                     throw new System.ApplicationException();
                 }
-                if (k.keyValue.signature.Length != 6)
+                if (key.keyValue.signature.Length != 6)
                 {
                     throw new System.ApplicationException();
                 }
-                if (!KeysList.isKey(k.keyValue.signature))
+                if (!KeysList.isKey(key.keyValue.signature))
                 {
                     throw new System.ApplicationException();
                 }
-                if (k.purpose != "KLK")
+                if (key.purpose != "KLK")
                 {
                     throw new System.ApplicationException();
                 }
-                if (k.posInfo.registeredNumber.Length != 11 && 
-                    k.posInfo.registeredNumber.Length != 0)
+                if (key.posInfo.registeredNumber.Length != 11 && 
+                    key.posInfo.registeredNumber.Length != 0)
                 {
                     throw new System.ApplicationException();
                 }
-                if (k.posInfo.registeredNumber.Length != 0)
+                if (key.posInfo.registeredNumber.Length != 0)
                 {
-                    for (int i = 0; i < k.posInfo.registeredNumber.Length; i++)
+                    for (int i = 0; i < key.posInfo.registeredNumber.Length; i++)
                     {
-                        if (!Char.IsDigit(k.posInfo.registeredNumber, i))
+                        if (!Char.IsDigit(key.posInfo.registeredNumber, i))
                         {
                             throw new System.ApplicationException();
                         }
                     }
                 }
-                foreach (KeysList.LogicPosInfo logicPos in k.posInfo.logicPoses)
+                foreach (KeysList.LogicPosInfo logicPos in key.posInfo.logicPoses)
                 {
                     if (logicPos.posNumber.Length == 0 || logicPos.posNumber.Length > 9)
                     {
@@ -616,11 +614,11 @@ namespace KeyLoader
             object[] attributes = System.Reflection.Assembly.GetExecutingAssembly().
                 GetCustomAttributes(false);
 
-            string Title = "", version = "", Company = "", copyright = "";
+            string title = "", version = "", company = "", copyright = "";
             foreach (Attribute attr in attributes)
             {
                 if (attr is System.Reflection.AssemblyTitleAttribute)
-                    Title = (attr as
+                    title = (attr as
                              System.Reflection.AssemblyTitleAttribute).Title;
 
                 else if (attr is System.Reflection.AssemblyFileVersionAttribute)
@@ -628,7 +626,7 @@ namespace KeyLoader
                                System.Reflection.AssemblyFileVersionAttribute).Version;
 
                 else if (attr is System.Reflection.AssemblyCompanyAttribute)
-                    Company = (attr as
+                    company = (attr as
                               System.Reflection.AssemblyCompanyAttribute).Company;
 
                 else if (attr is System.Reflection.AssemblyCopyrightAttribute)
@@ -636,7 +634,7 @@ namespace KeyLoader
                                  System.Reflection.AssemblyCopyrightAttribute).Copyright;
 
             }
-            MessageBox.Show(Company + " " + Title + " " + version + "\n" + copyright,
+            MessageBox.Show(company + " " + title + " " + version + "\n" + copyright,
                 "О программе", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
