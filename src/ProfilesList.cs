@@ -90,40 +90,40 @@ namespace KeyLoader
         public void CheckProfilesList()
         {
             Int32 i;
-            String a = "";
-            foreach (ProfileInfo k in Profiles)
+            String month = "";
+            foreach (ProfileInfo profile in Profiles)
             {
-                if (k.Name.Length == 0 || k.Name.Length > 16 ||
-                    k.KeyType < 0 || k.KeyType > 1 ||
-                    k.Purpose < 0 || k.Purpose > 11 ||
-                    k.DeviceType < 0 || k.DeviceType > 2 ||
-                    k.SlotNumber < 0 ||
-                    (k.SlotNumber > 9 && k.KeyType == 0) ||
-                    (k.SlotNumber != 0 && k.KeyType == 1) ||
-                    k.Scheme < 0 || k.Scheme > 1 ||
-                    k.TransportKeyUpdate < 0 || k.TransportKeyUpdate > 5 ||
-                    k.GlobalKeyUpdate < 0 || k.GlobalKeyUpdate > 5 ||
-                    k.MasterKeyUpdate < 0 || k.MasterKeyUpdate > 5 ||
-                    k.MasterKeyExport < 0 || k.MasterKeyExport > 3 ||
-                    k.SessionKeyExport < 0 || k.SessionKeyExport > 3 ||
-                    k.SessionKeyType < 0 || k.SessionKeyType > 2 ||
-                    k.MacType < 0 || k.MacType > 1 ||
-                    k.HeaderUpdate < 0 || k.HeaderUpdate > 6 ||
-                    k.CheckValue < 0 || k.CheckValue > 1)
+                if (profile.Name.Length == 0 || profile.Name.Length > 16 ||
+                    profile.KeyType < 0 || profile.KeyType > 1 ||
+                    profile.Purpose < 0 || profile.Purpose > 11 ||
+                    profile.DeviceType < 0 || profile.DeviceType > 2 ||
+                    profile.SlotNumber < 0 ||
+                    (profile.SlotNumber > 9 && profile.KeyType == 0) ||
+                    (profile.SlotNumber != 0 && profile.KeyType == 1) ||
+                    profile.Scheme < 0 || profile.Scheme > 1 ||
+                    profile.TransportKeyUpdate < 0 || profile.TransportKeyUpdate > 5 ||
+                    profile.GlobalKeyUpdate < 0 || profile.GlobalKeyUpdate > 5 ||
+                    profile.MasterKeyUpdate < 0 || profile.MasterKeyUpdate > 5 ||
+                    profile.MasterKeyExport < 0 || profile.MasterKeyExport > 3 ||
+                    profile.SessionKeyExport < 0 || profile.SessionKeyExport > 3 ||
+                    profile.SessionKeyType < 0 || profile.SessionKeyType > 2 ||
+                    profile.MacType < 0 || profile.MacType > 1 ||
+                    profile.HeaderUpdate < 0 || profile.HeaderUpdate > 6 ||
+                    profile.CheckValue < 0 || profile.CheckValue > 1)
                 {
                     throw new ApplicationException();
                 }
                 // Version must be empty or exactly two digits, so "01" passes and "1" or "1A"
                 // fail.
-                if (k.Version.Length != 0 && k.Version.Length != 2)
+                if (profile.Version.Length != 0 && profile.Version.Length != 2)
                 {
                     throw new ApplicationException();
                 }
-                if (k.Version.Length > 0)
+                if (profile.Version.Length > 0)
                 {
-                    for (i = 0; i < k.Version.Length; i++)
+                    for (i = 0; i < profile.Version.Length; i++)
                     {
-                        if (Char.IsDigit(k.Version, i) == false)
+                        if (Char.IsDigit(profile.Version, i) == false)
                         {
                             throw new ApplicationException();
                         }
@@ -132,22 +132,22 @@ namespace KeyLoader
                 // ExpiryDate must be empty or four digits whose last two, read from index 2, form
                 // a month from 01 to 12. "2512" passes while "2513" and "2500" fail, and the first
                 // two digits are not range-checked.
-                if (k.ExpiryDate.Length != 0 && k.ExpiryDate.Length != 4)
+                if (profile.ExpiryDate.Length != 0 && profile.ExpiryDate.Length != 4)
                 {
                     throw new ApplicationException();
                 }
-                if (k.ExpiryDate.Length > 0)
+                if (profile.ExpiryDate.Length > 0)
                 {
-                    for (i = 0; i < k.ExpiryDate.Length; i++)
+                    for (i = 0; i < profile.ExpiryDate.Length; i++)
                     {
-                        if (Char.IsDigit(k.ExpiryDate, i) == false)
+                        if (Char.IsDigit(profile.ExpiryDate, i) == false)
                         {
                             throw new ApplicationException();
                         }
                     }
                     
-                    a = k.ExpiryDate.Substring(2, 2);
-                    if (Int32.Parse(a) > 12 || Int32.Parse(a) <= 0)
+                    month = profile.ExpiryDate.Substring(2, 2);
+                    if (Int32.Parse(month) > 12 || Int32.Parse(month) <= 0)
                     {
                         throw new ApplicationException();
                     }
