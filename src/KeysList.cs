@@ -192,7 +192,7 @@ namespace KeyLoader
             keys.Add(k);
 
             // k can be reused because Add stored a copy of the struct. The second key also gets a
-            // fresh logicPoses list at 172, so it shares no list with the first.
+            // fresh logicPoses list, so it shares no list with the first.
             k = new KeyInfo();
             k.id = "555555";
             k.purpose = "KLK";
